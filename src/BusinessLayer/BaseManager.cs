@@ -40,5 +40,13 @@ namespace Rose.Common.BusinessLayer
                 //Let it go...
             }
         }
+
+        /// <summary>
+        /// Stores what was added or changed through this manager's context.
+        /// </summary>
+        public int SaveChanges()
+        {
+            return Context.SaveChanges();
+        }
     }
 }

@@ -55,6 +55,7 @@ namespace Rose.Common.Utils
                 else
                 {
                 }
+                return text.Length > count ? text.Substring(0, count) : text;
             }
 
             return null;

@@ -1,4 +1,3 @@
-using Rose.Common.DataAccessLayer.Base;
 using System;
 
 namespace Rose.Common.BusinessLayer.Coding
@@ -22,7 +21,7 @@ namespace Rose.Common.BusinessLayer.Coding
         /// <summary>
         /// Name is set only when ResourceType is null. Every use shown passes null.
         /// </summary>
-        public MemberTitle(string name, Type ResourceType)
+        public MemberTitle(string name, Type ResourceType = null)
         {
             if (ResourceType != null)
             {

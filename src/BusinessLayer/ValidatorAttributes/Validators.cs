@@ -1,3 +1,5 @@
+using System;
+
 namespace Rose.Common.BusinessLayer.ValidatorAttributes
 {
     public enum SpecialValidators
@@ -15,5 +17,34 @@ namespace Rose.Common.BusinessLayer.ValidatorAttributes
     public interface IValidatorAttribute
     {
         bool IsValid(object val);
+    }
+
+    /// <summary>
+    /// A value is required: null or a blank string is not valid.
+    /// </summary>
+    public class RequieredField : Attribute, IValidatorAttribute
+    {
+        public bool IsValid(object val)
+        {
+            return val != null && !(val is string && string.IsNullOrWhiteSpace((string)val));
+        }
+    }
+
+    /// <summary>
+    /// A text must have at least Length characters; null is left to RequieredField.
+    /// </summary>
+    public class MinLen : Attribute, IValidatorAttribute
+    {
+        public int Length { get; private set; }
+
+        public MinLen(int length)
+        {
+            this.Length = length;
+        }
+
+        public bool IsValid(object val)
+        {
+            return val == null || val.ToString().Length >= Length;
+        }
     }
 }
