@@ -199,8 +199,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<SecurityPosition> GetAllPositons()
         {
             List<SecurityPosition> securityFunctions = new List<SecurityPosition>();
-            // Sorted in memory by PositionID, not by the ID key that GetProjectRoleById matches
-            // on.
+            // Sorted in memory by PositionID, the key that GetProjectRoleById matches on.
             Context.t100SecurityPosition.ToList().OrderBy(x => x.PositionID).ToList().ForEach(a => securityFunctions.Add(SecurityPosition.Make(Context, a)));
             return securityFunctions;
         }
@@ -308,8 +307,9 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
 
         public SecurityPosition GetProjectRoleById(int id)
         {
-            // Matches on the ID key, not PositionID. It returns null when nothing matches.
-            var result = Context.t100SecurityPosition.Where(p => p.ID == id).ToList();
+            // Matches on PositionID, the key that ID aliases (the model maps PositionID only). It
+            // returns null when nothing matches.
+            var result = Context.t100SecurityPosition.Where(p => p.PositionID == id).ToList();
             List<SecurityPosition> securityPosition = new List<SecurityPosition>();
             result.ToList().ForEach(a => securityPosition.Add(SecurityPosition.Make(Context, a)));
             return securityPosition.FirstOrDefault();
