@@ -14,7 +14,7 @@ namespace Rose.Common.Tests
 
         static string[] Names(IEnumerable<BusinessLayer.User.User> users)
         {
-            return users.Select(u => u.Entity.UserName).OrderBy(n => n).ToArray();
+            return TestDatabase.Sorted(users.Select(u => u.Entity.UserName));
         }
 
         [Fact]

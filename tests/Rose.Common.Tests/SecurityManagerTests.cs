@@ -1,6 +1,5 @@
 using Rose.Common.BusinessLayer.SecurityManagement;
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -12,16 +11,11 @@ namespace Rose.Common.Tests
         readonly TestDatabase db = new TestDatabase();
         readonly SecurityManager manager = new SecurityManager();
 
-        static string[] Sorted(IEnumerable<string> names)
-        {
-            return names.OrderBy(n => n).ToArray();
-        }
-
         [Fact]
         public void Users()
         {
             Assert.Equal(new[] { "ali", "sara", "reza", "mina", "hr" }, manager.GetUsers().Select(u => u.Entity.UserName));
-            Assert.Equal(new[] { "ali", "hr", "mina", "sara" }, Sorted(manager.GetActiveUsers().Select(u => u.Entity.UserName)));
+            Assert.Equal(new[] { "ali", "hr", "mina", "sara" }, TestDatabase.Sorted(manager.GetActiveUsers().Select(u => u.Entity.UserName)));
             Assert.Equal(new[] { "sara" }, manager.GetNoTimesheetUsers().Select(u => u.Entity.UserName));
             Assert.Equal(db.Sara.UserID, manager.GetUserByPersonnelCode("P002").ID);
         }
@@ -52,7 +46,7 @@ namespace Rose.Common.Tests
             Assert.Equal(9, manager.GetOrganizationChart().Count);
             Assert.Equal("Mechanical", manager.GetOrganizationRoleById(41).Entity.UserTypeName);
             Assert.Equal("Engineering", manager.GetOrganizationRoleById(41).Entity.t100SecutityUserType2.UserTypeName);
-            Assert.Equal(new[] { "reza", "sara" }, Sorted(manager.GetOrganizationPositions(42).Select(p => p.Entity.t100SecurityUsers.UserName)));
+            Assert.Equal(new[] { "reza", "sara" }, TestDatabase.Sorted(manager.GetOrganizationPositions(42).Select(p => p.Entity.t100SecurityUsers.UserName)));
             Assert.Equal(7, manager.GetAllOrganizationPositions().Count);
             Assert.Equal(new[] { 71, 72 }, manager.GetUserOrganizationPositions(db.Mina.UserID).Select(p => p.Entity.UserTypeID).OrderBy(i => i));
             Assert.Equal(6, manager.GetActiveOrganizationPositions().Count);
@@ -66,10 +60,10 @@ namespace Rose.Common.Tests
         public void Project_positions()
         {
             Assert.Equal(6, manager.GetProjectPositions(TestDatabase.Refinery).Count);
-            Assert.Equal(new[] { "mina", "reza", "sara" }, Sorted(manager.GetProjectPositions(TestDatabase.Refinery, 4).Select(p => p.Entity.t100SecurityUsers.UserName)));
+            Assert.Equal(new[] { "mina", "reza", "sara" }, TestDatabase.Sorted(manager.GetProjectPositions(TestDatabase.Refinery, 4).Select(p => p.Entity.t100SecurityUsers.UserName)));
             Assert.Equal(8, manager.GetAllProjectPositions().Count);
             // Ali's membership of the inactive Old Plant is left out.
-            Assert.Equal(new[] { "Refinery", "Refinery Phase 2" }, Sorted(manager.GetUserProjectRoles(db.Ali.UserID).Select(p => p.Entity.t0001Projects.ProjectName)));
+            Assert.Equal(new[] { "Refinery", "Refinery Phase 2" }, TestDatabase.Sorted(manager.GetUserProjectRoles(db.Ali.UserID).Select(p => p.Entity.t0001Projects.ProjectName)));
         }
 
         [Fact]

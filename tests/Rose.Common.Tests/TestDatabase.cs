@@ -1,6 +1,8 @@
 using Rose.Common.DataAccessLayer;
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Rose.Common.Tests
@@ -72,6 +74,14 @@ namespace Rose.Common.Tests
                 ctx.VPrimaveraProjects.Add(new VPrimaveraProject { ID = 101, Name = "Refinery P6" });
                 ctx.SaveChanges();
             }
+        }
+
+        /// <summary>
+        /// Names in order, for results whose order the code does not fix.
+        /// </summary>
+        public static string[] Sorted(IEnumerable<string> names)
+        {
+            return names.OrderBy(n => n).ToArray();
         }
 
         static t100SecurityUsers User(ROSEDBCommonEntities ctx, string name, string code, bool enable, bool noTimesheet)
