@@ -26,19 +26,19 @@ namespace Rose.Common.BusinessLayer
         {
             // ToList runs the filter in the database; grouping and the null checks then run in
             // memory, where lazy navigation properties may issue further queries per row.
-            return Context.t100SecurityUsersOfProject.Where(p => p.t0001Projects.IsActive && p.t0001Projects.IsProcurement && p.UserID == userId).ToList().GroupBy(x => x.ProjectID).Select(y => new Project { ID = y.Max(x => x.t0001Projects.ProjectP3ID.HasValue ? x.t0001Projects.ProjectP3ID.Value : x.t0001Projects.ProjectP3ID.Value), ProjectID = y.Key, Title = y.Max(x => x.t0001Projects.ProjectName), IsFeasibility = y.Max(x => x.t0001Projects.IsFeasibility), IsTender = y.Max(x => x.t0001Projects.IsTender), Roles = y.Select(x => new Role { PositionID = x.PositionID, DisciplineID = x.UserTypeID, DisciplineName = x.t100SecutityUserType != null ? x.t100SecutityUserType.UserTypeName : null }).ToList() }).ToList();
+            return Context.t100SecurityUsersOfProject.Where(p => p.t0001Projects.IsActive && p.t0001Projects.IsProcurement && p.UserID == userId).ToList().GroupBy(x => x.ProjectID).Select(y => new Project { ID = y.Max(x => x.t0001Projects.ProjectP3ID.HasValue ? x.t0001Projects.ProjectP3ID.Value : 0), ProjectID = y.Key, Title = y.Max(x => x.t0001Projects.ProjectName), IsFeasibility = y.Max(x => x.t0001Projects.IsFeasibility), IsTender = y.Max(x => x.t0001Projects.IsTender), Roles = y.Select(x => new Role { PositionID = x.PositionID, DisciplineID = x.UserTypeID, DisciplineName = x.t100SecutityUserType != null ? x.t100SecutityUserType.UserTypeName : null }).ToList() }).ToList();
         }
 
         public List<Project> GetAllProjects(int userId)
         {
-            return Context.t100SecurityUsersOfProject.Where(p => p.t0001Projects.IsActive && p.UserID == userId).ToList().GroupBy(x => x.ProjectID).Select(y => new Project { ID = y.Max(x => x.t0001Projects.ProjectP3ID.HasValue ? x.t0001Projects.ProjectP3ID.Value : x.t0001Projects.ProjectP3ID.Value), ProjectID = y.Key, Title = y.Max(x => x.t0001Projects.ProjectName), Roles = y.Select(x => new Role { PositionID = x.PositionID, DisciplineID = x.UserTypeID }).ToList() }).ToList();
+            return Context.t100SecurityUsersOfProject.Where(p => p.t0001Projects.IsActive && p.UserID == userId).ToList().GroupBy(x => x.ProjectID).Select(y => new Project { ID = y.Max(x => x.t0001Projects.ProjectP3ID.HasValue ? x.t0001Projects.ProjectP3ID.Value : 0), ProjectID = y.Key, Title = y.Max(x => x.t0001Projects.ProjectName), Roles = y.Select(x => new Role { PositionID = x.PositionID, DisciplineID = x.UserTypeID }).ToList() }).ToList();
         }
 
 
         public List<Project> GetAllActiveProjects()
         {
-            // Projects without a ProjectP3ID make Value throw here.
-            return Context.t0001Projects.Where(p => p.IsActive).ToList().Select(y => new Project { ID = y.ProjectP3ID.Value, ProjectID = y.ProjectID, Title = y.ProjectName}).ToList();
+            // Projects without a ProjectP3ID get ID 0.
+            return Context.t0001Projects.Where(p => p.IsActive).ToList().Select(y => new Project { ID = y.ProjectP3ID.HasValue ? y.ProjectP3ID.Value : 0, ProjectID = y.ProjectID, Title = y.ProjectName}).ToList();
         }
         public List<User.User> GetUsersByRoles(Guid projId, int positionId, int? disciplineId = null)
         {

@@ -93,7 +93,7 @@ namespace Rose.Common.Utils
             try
             {
                 // FileMode.Create overwrites an existing file. Copying starts at the stream's
-                // current position, in 1 KB chunks. Errors are swallowed, so a partly written file
+                // current position, in 1 KB chunks. Errors reach the caller; a partly written file
                 // can remain.
                 using (var output = new FileStream(path, FileMode.Create))
                 {
@@ -106,7 +106,7 @@ namespace Rose.Common.Utils
             }
             catch (Exception)
             {
-                // ignored
+                throw;
             }
         }
 

@@ -49,12 +49,12 @@ namespace Rose.Common.Utils
             
             // ماقبل نقطه دهی
             var intPart = inp.Split('.').FirstOrDefault();
-            // The integer part is grouped by threes with '/', so "1234567" gives "1/234/567".
+            // The integer part is grouped by threes with '/', so "1234567.25" gives "1/234/567.25".
             if (intPart.Length < 4) return inp;
             var priIntPart = intPart.Remove(intPart.Length - 3);
             var lastIntPart = intPart.Substring(intPart.Length - 3);
 
-            return string.Format("{0}/{1}",ToCommaSeperatedFormat(priIntPart), lastIntPart);
+            return string.Format("{0}/{1}{2}",ToCommaSeperatedFormat(priIntPart), lastIntPart, inp.Substring(intPart.Length));
         }
 
         public static T FromXml<T>(string xml)

@@ -431,12 +431,13 @@ namespace Rose.Common.Utils
         /// </summary>
         public static string GetCurrentTimeString()
         {
-            var hour = DateTime.Now.Hour.ToString();
-            var minute = DateTime.Now.Minute.ToString();
-            var second = DateTime.Now.Second.ToString();
-            if (DateTime.Now.Minute.ToString().Length == 1) minute = "0" + DateTime.Now.Minute.ToString();
-            if (DateTime.Now.Second.ToString().Length == 1) second = "0" + DateTime.Now.Second.ToString();
-            if (DateTime.Now.Hour.ToString().Length == 1) hour = "0" + DateTime.Now.Hour.ToString();
+            var now = DateTime.Now;
+            var hour = now.Hour.ToString();
+            var minute = now.Minute.ToString();
+            var second = now.Second.ToString();
+            if (now.Minute.ToString().Length == 1) minute = "0" + now.Minute.ToString();
+            if (now.Second.ToString().Length == 1) second = "0" + now.Second.ToString();
+            if (now.Hour.ToString().Length == 1) hour = "0" + now.Hour.ToString();
             return hour + ":" + minute + ":" + second;
         }
         /// <summary>

@@ -100,13 +100,14 @@ namespace Rose.Common.Utils
         {
             try
             {
-                // From is always replaced by the sender address. Any exception is swallowed, so
-                // callers get no sign of failure.
+                // From is always replaced by the sender address. A failure to send, or no server
+                // for the host, reaches the caller.
                 message.From = SenderEmailAddress;
                 MailServer.Send(message);
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

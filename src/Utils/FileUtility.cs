@@ -24,13 +24,15 @@ namespace Rose.Common.Utils
         {
             get
             {
-                // Built on first read and shared by all instances. Every ContentType needs an
+                // Built on first read and shared by all instances; it is filled before it is shared,
+                // so concurrent first reads never see it half built. Every ContentType needs an
                 // entry here, or lookups throw KeyNotFoundException.
                 if (typePathList == null)
                 {
-                    typePathList = new Dictionary<ContentType, string>();
-                    typePathList.Add(ContentType.Resource, "Resource");
-                    typePathList.Add(ContentType.Architect, "Architect");
+                    var list = new Dictionary<ContentType, string>();
+                    list.Add(ContentType.Resource, "Resource");
+                    list.Add(ContentType.Architect, "Architect");
+                    typePathList = list;
                 }
                 return typePathList;
             }
@@ -77,7 +79,7 @@ namespace Rose.Common.Utils
 
         /// <summary>
         /// ym names the subfolder, e.g. "139301" from DateUtil.GetPersianYM. Nothing is saved when
-        /// ym is empty or the destination root is missing. Write errors are swallowed, and an
+        /// ym is empty or the destination root is missing. Write errors reach the caller, and an
         /// existing file is overwritten.
         /// </summary>
         public void SaveFile(Stream dataStream, string fileName, string ym)
@@ -99,7 +101,7 @@ namespace Rose.Common.Utils
             }
             catch (Exception)
             {
-                // ignored
+                throw;
             }
         }
 

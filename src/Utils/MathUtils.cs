@@ -14,7 +14,11 @@ namespace Rose.Common.Utils
         {
             // maxVal is exclusive. Equal bounds return minVal, and minVal greater than maxVal
             // throws.
-            return rand.Next(minVal, maxVal);
+            // Random is not thread safe, so concurrent calls take turns.
+            lock (rand)
+            {
+                return rand.Next(minVal, maxVal);
+            }
         }
 
         private static Random rand = new Random();

@@ -1,4 +1,5 @@
 using Rose.Common.BusinessLayer;
+using Rose.Common.DataAccessLayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +46,20 @@ namespace Rose.Common.Tests
             Assert.Equal("Refinery Phase 2", manager.GetProjectByParentId(TestDatabase.Refinery).Entity.ProjectName);
             Assert.Null(manager.GetProjectById(Guid.NewGuid()));
             Assert.Null(manager.GetProjectByParentId(TestDatabase.OldPlant));
+        }
+
+        [Fact]
+        public void A_project_without_a_P3_id_is_listed_with_ID_0()
+        {
+            using (var ctx = new ROSEDBCommonEntities())
+            {
+                var pipeline = ctx.t0001Projects.Add(new t0001Projects { ProjectID = Guid.NewGuid(), ID = 4, ProjectName = "Pipeline", IsActive = true, IsProcurement = true, DateIn = DateTime.Now });
+                ctx.t100SecurityUsersOfProject.Add(new t100SecurityUsersOfProject { UserID = db.Hr.UserID, t0001Projects = pipeline, PositionID = 4, DateIn = DateTime.Now });
+                ctx.SaveChanges();
+            }
+            Assert.Equal(new[] { 0 }, manager.GetProjects(db.Hr.UserID).Select(p => p.ID));
+            Assert.Equal(new[] { 0 }, manager.GetAllProjects(db.Hr.UserID).Select(p => p.ID));
+            Assert.Equal(new[] { 0, 101, 103 }, manager.GetAllActiveProjects().Select(p => p.ID).OrderBy(i => i));
         }
 
         [Fact]

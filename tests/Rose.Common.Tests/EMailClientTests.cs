@@ -66,7 +66,10 @@ namespace Rose.Common.Tests
             Assert.Equal("smtp.gmail.com", gmail.Host);
             Assert.Equal(587, gmail.Port);
             Assert.True(gmail.EnableSsl);
-            Assert.Null(new EMailClient("someone@rose.test", "pw").MailServer);
+            var unserved = new EMailClient("someone@rose.test", "pw");
+            Assert.Null(unserved.MailServer);
+            // With no server to send through, the failure reaches the caller.
+            Assert.ThrowsAny<Exception>(() => unserved.SendMail(new MailMessage("ignored@rose.test", "first@rose.test", "Subject", "Body")));
         }
     }
 }

@@ -1,4 +1,6 @@
 using Rose.Common.Utils;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Rose.Common.Tests
@@ -20,9 +22,22 @@ namespace Rose.Common.Tests
             Assert.Equal("1,2,3", ConvertUtil.ConvertArrToString(new[] { 1, 2, 3 }));
             Assert.Equal(new[] { "a", "b" }, ConvertUtil.ConvertStringToArr("a,b"));
             Assert.Equal("1/234/567", ConvertUtil.ToCommaSeperatedFormat("1234567"));
+            Assert.Equal("1/234/567.25", ConvertUtil.ToCommaSeperatedFormat("1234567.25"));
             Assert.Equal("x", ConvertUtil.FromXml<Item>("<Item><Name>x</Name></Item>").Name);
             Assert.Equal("/cde", new StringUtils().getText("a/b/cdefgh", 4, '/'));
             Assert.Equal(5, MathUtils.GetRandom(5, 6));
+        }
+
+        [Fact]
+        public void GetRandom_stays_random_under_concurrent_calls()
+        {
+            // Unguarded concurrent use wears a shared Random's state down until it gives only zeros.
+            Parallel.For(0, 8, t =>
+            {
+                for (var i = 0; i < 2000000; i++)
+                    MathUtils.GetRandom(0, 1000);
+            });
+            Assert.Contains(Enumerable.Range(0, 100).Select(i => MathUtils.GetRandom(0, 1000)), v => v != 0);
         }
 
         [Fact]

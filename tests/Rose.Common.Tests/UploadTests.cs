@@ -79,6 +79,14 @@ namespace Rose.Common.Tests
             Assert.Empty(Directory.GetFiles(Path.Combine(AppRoot, "Uploads"), "*", SearchOption.AllDirectories));
             Assert.False(Directory.Exists(Path.Combine(AppRoot, "Missing")));
         }
+
+        [Fact]
+        public void A_failed_write_reaches_the_caller()
+        {
+            var closed = Data("x");
+            closed.Dispose();
+            Assert.Throws<ObjectDisposedException>(() => files.SaveFile(closed, "e.txt", "139301"));
+        }
     }
 
     public class BaseFileUtilityTests : WebHostTest
@@ -139,6 +147,14 @@ namespace Rose.Common.Tests
             Assert.False(Directory.Exists(Path.Combine(AppRoot, "escape")));
 
             Assert.Empty(Directory.GetFiles(Path.Combine(AppRoot, "Uploads"), "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void A_failed_write_reaches_the_caller()
+        {
+            var closed = Data("x");
+            closed.Dispose();
+            Assert.Throws<ObjectDisposedException>(() => uploader.Save(closed, "e.txt"));
         }
     }
 }

@@ -11,7 +11,8 @@ namespace Rose.Common.BusinessLayer.Exceptions
     /// </summary>
     public class ErrorParser 
     {
-        protected virtual ErrorParser Next { set { Next = value; } get { return new RequierdFieldParser(); } }
+        private ErrorParser next;
+        protected virtual ErrorParser Next { set { next = value; } get { return next ?? new RequierdFieldParser(); } }
         public string ToString(List<ServerError> errors)
         {
             StringBuilder sb = new StringBuilder();

@@ -49,7 +49,7 @@ namespace Rose.Common.BusinessLayer.File
         IDC,
         [MemberTitle("VendorTransmittal", null)]
         VendorTransmittal,
-        [MemberTitle("VendorTransmittal", null)]
+        [MemberTitle("VendorTransmittalApproval", null)]
         VendorTransmittalApproval,
         [MemberTitle("TransmittalDocument", null)]
         TransmittalDocument,
