@@ -90,23 +90,16 @@ namespace Rose.Common.Utils
             if (relativePath == null) return;
             var path = GetFullPath(relativePath);
             var buffer = new byte[1024];
-            try
+            // FileMode.Create overwrites an existing file. Copying starts at the stream's
+            // current position, in 1 KB chunks. Errors reach the caller; a partly written file
+            // can remain.
+            using (var output = new FileStream(path, FileMode.Create))
             {
-                // FileMode.Create overwrites an existing file. Copying starts at the stream's
-                // current position, in 1 KB chunks. Errors reach the caller; a partly written file
-                // can remain.
-                using (var output = new FileStream(path, FileMode.Create))
+                var bytesRead = 0;
+                while ((bytesRead = dataStream.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    var bytesRead = 0;
-                    while ((bytesRead = dataStream.Read(buffer, 0, buffer.Length)) > 0)
-                    {
-                        output.Write(buffer, 0, bytesRead);
-                    }
+                    output.Write(buffer, 0, bytesRead);
                 }
-            }
-            catch (Exception)
-            {
-                throw;
             }
         }
 

@@ -98,17 +98,10 @@ namespace Rose.Common.Utils
 
         public void SendMail(MailMessage message)
         {
-            try
-            {
-                // From is always replaced by the sender address. A failure to send, or no server
-                // for the host, reaches the caller.
-                message.From = SenderEmailAddress;
-                MailServer.Send(message);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            // From is always replaced by the sender address. A failure to send, or no server
+            // for the host, reaches the caller.
+            message.From = SenderEmailAddress;
+            MailServer.Send(message);
         }
     }
 }

@@ -88,20 +88,13 @@ namespace Rose.Common.Utils
             if (relativePath == null) return;
             var path = getFullPath(relativePath);
             var buffer = new byte[1024];
-            try
+            using (var output = new FileStream(path, FileMode.Create))
             {
-                using (var output = new FileStream(path, FileMode.Create))
+                var bytesRead = 0;
+                while ((bytesRead = dataStream.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    var bytesRead = 0;
-                    while ((bytesRead = dataStream.Read(buffer, 0, buffer.Length)) > 0)
-                    {
-                        output.Write(buffer, 0, bytesRead);
-                    }
+                    output.Write(buffer, 0, bytesRead);
                 }
-            }
-            catch (Exception)
-            {
-                throw;
             }
         }
 
