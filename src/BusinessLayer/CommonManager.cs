@@ -4,6 +4,7 @@ using System.Linq;
 using Rose.Common.BusinessLayer.User;
 using Rose.Common.DataAccessLayer;
 using Rose.Common.BusinessLayer.SecurityManagement;
+using Rose.Common.BusinessLayer.Enums;
 
 namespace Rose.Common.BusinessLayer
 {
@@ -48,7 +49,7 @@ namespace Rose.Common.BusinessLayer
         {
             // Only rows with PositionID 7 define the project's disciplines; a null UserTypeID in
             // such a row makes Key.Value throw.
-            return Context.t100SecurityUsersOfProject.Where(t => t.ProjectID == projId && t.PositionID == 7).ToList().GroupBy(x => x.UserTypeID).Select(y => new LookupEntity { ID = y.Key.Value, Title = y.Max(x => x.t100SecutityUserType.UserTypeName) }).ToList();
+            return Context.t100SecurityUsersOfProject.Where(t => t.ProjectID == projId && t.PositionID == (int)Position.PSL).ToList().GroupBy(x => x.UserTypeID).Select(y => new LookupEntity { ID = y.Key.Value, Title = y.Max(x => x.t100SecutityUserType.UserTypeName) }).ToList();
         }
         public SecurityManagement.Project GetProjectById(Guid projId)
         {
@@ -77,21 +78,21 @@ namespace Rose.Common.BusinessLayer
 
             // The first matching branch wins, so a user holding several positions gets only the
             // widest set; with no matching position the list stays empty.
-            if (roles.Select(x => x.PositionID).Contains(20) || roles.Select(x => x.PositionID).Contains(21))
+            if (roles.Select(x => x.PositionID).Contains((int)Position.EngineeringManager) || roles.Select(x => x.PositionID).Contains((int)Position.DataAnalyzer))
             {
-                users = usersByRole.Where(p => p.PositionID == 20 || p.PositionID == 8 || p.PositionID == 7 || p.PositionID == 4).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
+                users = usersByRole.Where(p => p.PositionID == (int)Position.EngineeringManager || p.PositionID == (int)Position.ProjectManager || p.PositionID == (int)Position.PSL || p.PositionID == (int)Position.Expert).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
             }
-            else if (roles.Select(x => x.PositionID).Contains(8))
+            else if (roles.Select(x => x.PositionID).Contains((int)Position.ProjectManager))
             {
-                users = usersByRole.Where(p => p.PositionID == 8 || p.PositionID == 7 || p.PositionID == 4).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
+                users = usersByRole.Where(p => p.PositionID == (int)Position.ProjectManager || p.PositionID == (int)Position.PSL || p.PositionID == (int)Position.Expert).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
             }
-            else if (roles.Select(x => x.PositionID).Contains(7))
+            else if (roles.Select(x => x.PositionID).Contains((int)Position.PSL))
             {
                 // Users are kept only when their discipline matches one of the caller's roles, so
                 // a role with a null DisciplineID matches only rows whose UserTypeID is also null.
-                users = usersByRole.Where(p => (p.PositionID == 7 || p.PositionID == 4) && roles.Select(x => x.DisciplineID).Contains(p.UserTypeID)).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
+                users = usersByRole.Where(p => (p.PositionID == (int)Position.PSL || p.PositionID == (int)Position.Expert) && roles.Select(x => x.DisciplineID).Contains(p.UserTypeID)).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
             }
-            else if (roles.Select(x => x.PositionID).Contains(4))
+            else if (roles.Select(x => x.PositionID).Contains((int)Position.Expert))
             {
                 // The result holds at most the caller, and only if the caller is an enabled member
                 // of this project.
@@ -114,9 +115,9 @@ namespace Rose.Common.BusinessLayer
                 // A later role's branch replaces roleUsers rather than adding to it, and any role
                 // that collects child roles makes the query after the loop overwrite everything
                 // set here.
-                if (item.PositionID == 22)
+                if (item.PositionID == (int)Position.HumanResources)
                     roleUsers = Context.t100SecurityUserTypes.Where(x => x.t100SecurityUsers.Enable == true).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
-                else if(item.PositionID != 3 && item.isLeaf)
+                else if(item.PositionID != (int)Position.DesciplineHead && item.isLeaf)
                     roleUsers = Context.t100SecurityUserTypes.Where(x => x.UserID == userId && x.t100SecurityUsers.Enable == true).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
                 else
                 {

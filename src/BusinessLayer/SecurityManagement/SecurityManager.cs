@@ -1,3 +1,4 @@
+using Rose.Common.BusinessLayer.Enums;
 using Rose.Common.DataAccessLayer;
 using System;
 using System.Collections.Generic;
@@ -238,7 +239,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // Position 3 is the filter that defines a discipline head within the given
             // organisation role. Each match is wrapped from its linked user row, so a user listed
             // twice under the role appears twice.
-            Context.t100SecurityUserTypes.Where(u => u.UserTypeID == orgRoleId && u.PositionID == 3).ToList().ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
+            Context.t100SecurityUserTypes.Where(u => u.UserTypeID == orgRoleId && u.PositionID == (int)Position.DesciplineHead).ToList().ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
             return disciplineUser;
         }
 
@@ -252,7 +253,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // Position 22 is the filter that defines HR staff, across all organisation roles.
             // There is no check on Enable here, so disabled users are included, and duplicates are
             // possible as above.
-            Context.t100SecurityUserTypes.Where(u => u.PositionID == 22).ToList().ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
+            Context.t100SecurityUserTypes.Where(u => u.PositionID == (int)Position.HumanResources).ToList().ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
             return disciplineUser;
         }
 
