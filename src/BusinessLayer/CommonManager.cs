@@ -102,7 +102,6 @@ namespace Rose.Common.BusinessLayer
         }
         public List<User.User> GetOrganizationUsers(int userId)
         {
-            List<User.User> users = new List<User.User>();
             // isLeaf is true when no user type has this one as its parent.
             var roles = Context.t100SecurityUserTypes.Where(x => x.UserID == userId).Select(x => new { x.UserTypeID, x.PositionID, isLeaf = x.t100SecutityUserType.t100SecutityUserType1.Count > 0 ? false : true }).ToList();
             var userTypes = Context.t100SecutityUserType.ToList();
@@ -133,8 +132,7 @@ namespace Rose.Common.BusinessLayer
             if (childRoles.Count > 0)
                 roleUsers = Context.t100SecurityUserTypes.Where(x => childRoles.Contains(x.UserTypeID) && x.t100SecurityUsers.Enable == true).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
 
-            users.AddRange(roleUsers);
-            return users;
+            return roleUsers;
         }
         /// <summary>
         /// Walks the Parent links depth first and appends every descendant of role to types, which
@@ -159,8 +157,7 @@ namespace Rose.Common.BusinessLayer
         {
             // Distinct compares User objects as User defines equality; a user with several
             // matching types appears once only if that equality is by value.
-            List<User.User> users = Context.t100SecurityUserTypes.Where(x => x.t100SecurityUsers.Enable == true && (x.t100SecutityUserType.Parent == 36 || x.t100SecutityUserType.Parent == 99) && x.UserTypeID != 71).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
-            return users;
+            return Context.t100SecurityUserTypes.Where(x => x.t100SecurityUsers.Enable == true && (x.t100SecutityUserType.Parent == 36 || x.t100SecutityUserType.Parent == 99) && x.UserTypeID != 71).ToList().Select(a => User.User.Make(Context, a.t100SecurityUsers)).Distinct().ToList();
         }
     }
 

@@ -76,8 +76,7 @@ namespace Rose.Common.Utils
                 string day = pc.GetDayOfMonth(dt).ToString().PadLeft(2, '0');
                 string month = pc.GetMonth(dt).ToString().PadLeft(2, '0');
                 string year = pc.GetYear(dt).ToString();
-                string date = year + month + day;
-                return date;
+                return year + month + day;
             }
             catch
             {

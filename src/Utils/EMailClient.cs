@@ -31,7 +31,7 @@ namespace Rose.Common.Utils
         {
             // Uses port 587 with EnableSsl, and logs in with only the part of the address before
             // "@".
-            var smtp = new SmtpClient()
+            return new SmtpClient()
             {
                 Host = "smtp.gmail.com",
                 Port = 587,
@@ -41,14 +41,13 @@ namespace Rose.Common.Utils
                 Credentials =
                    new NetworkCredential(SenderEmailAddress.User, Password)
             };
-            return smtp;
         }
 
         private SmtpClient MakeElbeZaSmtp()
         {
             // No Port is set, so SmtpClient's default port 25 applies. Logs in with the full
             // address.
-            var smtp = new SmtpClient()
+            return new SmtpClient()
             {
                 Host = "webmail.elbeza.ir",
                 EnableSsl = false,
@@ -57,14 +56,13 @@ namespace Rose.Common.Utils
                 Credentials =
                    new NetworkCredential(SenderEmailAddress.Address, Password)
             };
-            return smtp;
         }
 
         private SmtpClient MakeUnknownSmtp(string host)
         {
             if(string.IsNullOrEmpty(host)) return null;
 
-            var smtp = new SmtpClient()
+            return new SmtpClient()
             {
                 Host = host,
                 EnableSsl = false,
@@ -73,7 +71,6 @@ namespace Rose.Common.Utils
                 Credentials =
                    new NetworkCredential(SenderEmailAddress.Address, Password)
             };
-            return smtp;
         }
 
         // لیست ایمیل هایی که این کلاس می شداند

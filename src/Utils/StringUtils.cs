@@ -72,7 +72,7 @@ namespace Rose.Common.Utils
             //  Authenticates an email address
             try
             {
-                MailAddress address = new MailAddress(emailaddress);
+                new MailAddress(emailaddress);
                 return true;
             }
             catch (FormatException)

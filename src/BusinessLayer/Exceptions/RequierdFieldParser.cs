@@ -27,10 +27,7 @@ namespace Rose.Common.BusinessLayer.Exceptions
             // A property without a Description attribute yields an empty message, but the error is
             // still claimed and removed.
             if (des != null)
-            {
-                var name = des.Name;
-                return "Field '" + name + "' is required";
-            }
+                return "Field '" + des.Name + "' is required";
             return "";
         }
     }

@@ -72,7 +72,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<SecurityUser> GetUsers()
         {
             List<SecurityUser> managedUsers = new List<SecurityUser>();
-            Context.t100SecurityUsers.ToList().ToList().ForEach(a => managedUsers.Add(SecurityUser.Make(Context, a)));
+            Context.t100SecurityUsers.ToList().ForEach(a => managedUsers.Add(SecurityUser.Make(Context, a)));
             return managedUsers;
         }
 
@@ -111,7 +111,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // Both return null when nothing matches.
             var result = Context.t0001Projects.Where(p => p.ID == id).ToList();
             List<Project> managedProjects = new List<Project>();
-            result.ToList().ForEach(a => managedProjects.Add(Project.Make(Context, a)));
+            result.ForEach(a => managedProjects.Add(Project.Make(Context, a)));
             return managedProjects.FirstOrDefault();
         }
 
@@ -123,7 +123,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         {
             var result = Context.t0001Projects.Where(p => p.ProjectID == id).ToList();
             List<Project> managedProjects = new List<Project>();
-            result.ToList().ForEach(a => managedProjects.Add(Project.Make(Context, a)));
+            result.ForEach(a => managedProjects.Add(Project.Make(Context, a)));
             return managedProjects.FirstOrDefault();
         }
         /// <summary>
@@ -134,7 +134,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         {
             var result = Context.t0002Customers.Where(p => p.ID == id).ToList();
             List<Customer> managedCustomers = new List<Customer>();
-            result.ToList().ForEach(a => managedCustomers.Add(Customer.Make(Context, a)));
+            result.ForEach(a => managedCustomers.Add(Customer.Make(Context, a)));
             return managedCustomers.FirstOrDefault();
         }
 
@@ -146,7 +146,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         {
             List<LookupEntity> managedProjects = new List<LookupEntity>();
             // Primavera projects become lookups with Name used as the Title.
-            Context.VPrimaveraProjects.ToList().ToList().ForEach(a => managedProjects.Add(new LookupEntity { ID = a.ID, Title = a.Name }));
+            Context.VPrimaveraProjects.ToList().ForEach(a => managedProjects.Add(new LookupEntity { ID = a.ID, Title = a.Name }));
             return managedProjects;
         }
         /// <summary>
@@ -158,7 +158,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             List<ProjectPosition> managedProjectPositions = new List<ProjectPosition>();
             // Both the project and the position must match. The result is empty when either is
             // absent.
-            Context.t100SecurityUsersOfProject.Where(p => p.ProjectID == projectId && p.PositionID == positionId).ToList().ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
+            Context.t100SecurityUsersOfProject.Where(p => p.ProjectID == projectId && p.PositionID == positionId).ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
             return managedProjectPositions;
         }
         /// <summary>
@@ -168,7 +168,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<ProjectPosition> GetAllProjectPositions()
         {
             List<ProjectPosition> managedProjectPositions = new List<ProjectPosition>();
-            Context.t100SecurityUsersOfProject.ToList().ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
+            Context.t100SecurityUsersOfProject.ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
             return managedProjectPositions;
         }
 
@@ -179,7 +179,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<SecurityUser> GetActiveUsers()
         {
             List<SecurityUser> managedUsers = new List<SecurityUser>();
-            Context.t100SecurityUsers.Where(u=>u.Enable).ToList().ToList().ForEach(a => managedUsers.Add(SecurityUser.Make(Context, a)));
+            Context.t100SecurityUsers.Where(u=>u.Enable).ToList().ForEach(a => managedUsers.Add(SecurityUser.Make(Context, a)));
             return managedUsers;
         }
         /// <summary>
@@ -189,7 +189,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<SecurityPosition> GetProjectizedPositons()
         {
             List<SecurityPosition> securityFunctions = new List<SecurityPosition>();
-            Context.t100SecurityPosition.Where(u => u.IsProjectized==true).ToList().ToList().ForEach(a => securityFunctions.Add(SecurityPosition.Make(Context, a)));
+            Context.t100SecurityPosition.Where(u => u.IsProjectized==true).ToList().ForEach(a => securityFunctions.Add(SecurityPosition.Make(Context, a)));
             return securityFunctions;
         }
 
@@ -214,7 +214,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         {
             List<OrganizationPosition> managedOrganizationPositions = new List<OrganizationPosition>();
             // One entry per user-to-organisation-role assignment in the given role.
-            Context.t100SecurityUserTypes.Where(u => u.UserTypeID == orgRoleId).ToList().ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
+            Context.t100SecurityUserTypes.Where(u => u.UserTypeID == orgRoleId).ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
             return managedOrganizationPositions;
         }
 
@@ -225,7 +225,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<OrganizationPosition> GetAllOrganizationPositions()
         {
             List<OrganizationPosition> managedOrganizationPositions = new List<OrganizationPosition>();
-            Context.t100SecurityUserTypes.ToList().ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
+            Context.t100SecurityUserTypes.ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
             return managedOrganizationPositions;
         }
 
@@ -239,7 +239,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // Position 3 is the filter that defines a discipline head within the given
             // organisation role. Each match is wrapped from its linked user row, so a user listed
             // twice under the role appears twice.
-            Context.t100SecurityUserTypes.Where(u => u.UserTypeID == orgRoleId && u.PositionID == (int)Position.DesciplineHead).ToList().ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
+            Context.t100SecurityUserTypes.Where(u => u.UserTypeID == orgRoleId && u.PositionID == (int)Position.DesciplineHead).ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
             return disciplineUser;
         }
 
@@ -253,7 +253,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // Position 22 is the filter that defines HR staff, across all organisation roles.
             // There is no check on Enable here, so disabled users are included, and duplicates are
             // possible as above.
-            Context.t100SecurityUserTypes.Where(u => u.PositionID == (int)Position.HumanResources).ToList().ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
+            Context.t100SecurityUserTypes.Where(u => u.PositionID == (int)Position.HumanResources).ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
             return disciplineUser;
         }
 
@@ -266,7 +266,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             List<OrganizationChart> organizationChart = new List<OrganizationChart>();
             // Builds one chart entry per organisation role row. Parent links between roles are not
             // followed here.
-            Context.t100SecutityUserType.ToList().ToList().ForEach(a => organizationChart.Add(OrganizationChart.Make(Context, a)));
+            Context.t100SecutityUserType.ToList().ForEach(a => organizationChart.Add(OrganizationChart.Make(Context, a)));
             return organizationChart;
         }
 
@@ -302,7 +302,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // their role. It returns null when nothing matches.
             var result = Context.t100SecutityUserType.Where(p => p.UserTypeID == id).ToList();
             List<OrganizationChart> organization = new List<OrganizationChart>();
-            result.ToList().ForEach(a => organization.Add(OrganizationChart.Make(Context, a)));
+            result.ForEach(a => organization.Add(OrganizationChart.Make(Context, a)));
             return organization.FirstOrDefault();
         }
 
@@ -312,7 +312,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // returns null when nothing matches.
             var result = Context.t100SecurityPosition.Where(p => p.PositionID == id).ToList();
             List<SecurityPosition> securityPosition = new List<SecurityPosition>();
-            result.ToList().ForEach(a => securityPosition.Add(SecurityPosition.Make(Context, a)));
+            result.ForEach(a => securityPosition.Add(SecurityPosition.Make(Context, a)));
             return securityPosition.FirstOrDefault();
         }
 
@@ -324,7 +324,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<OrganizationPosition> GetUserOrganizationPositions(int userId)
         {
             List<OrganizationPosition> managedOrganizationPositions = new List<OrganizationPosition>();
-            Context.t100SecurityUserTypes.Where(u => u.UserID == userId).ToList().ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
+            Context.t100SecurityUserTypes.Where(u => u.UserID == userId).ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
             return managedOrganizationPositions;
         }
 
@@ -353,7 +353,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             List<ProjectPosition> managedProjectPositions = new List<ProjectPosition>();
             // Only positions on active projects are returned. The IsActive test runs in the query
             // through the project link, so positions on inactive projects are never loaded.
-            Context.t100SecurityUsersOfProject.Where(p => p.UserID == userId && p.t0001Projects.IsActive == true).ToList().ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
+            Context.t100SecurityUsersOfProject.Where(p => p.UserID == userId && p.t0001Projects.IsActive == true).ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
             return managedProjectPositions;
         }
 
@@ -364,7 +364,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         public List<ProjectPosition> GetProjectPositions(System.Guid projectId)
         {
             List<ProjectPosition> managedProjectPositions = new List<ProjectPosition>();
-            Context.t100SecurityUsersOfProject.Where(p => p.ProjectID == projectId).ToList().ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
+            Context.t100SecurityUsersOfProject.Where(p => p.ProjectID == projectId).ToList().ForEach(a => managedProjectPositions.Add(ProjectPosition.Make(Context, a)));
             return managedProjectPositions;
         }
 
@@ -377,7 +377,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             List<OrganizationPosition> managedOrganizationPositions = new List<OrganizationPosition>();
             // Filters on the linked user's Enable flag, so positions held by disabled users are
             // left out.
-            Context.t100SecurityUserTypes.Where(p => p.t100SecurityUsers.Enable == true).ToList().ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
+            Context.t100SecurityUserTypes.Where(p => p.t100SecurityUsers.Enable == true).ToList().ForEach(a => managedOrganizationPositions.Add(OrganizationPosition.Make(Context, a)));
             return managedOrganizationPositions;
         }
 
@@ -390,7 +390,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             List<SecurityUser> users = new List<SecurityUser>();
             // Needs both Enable and NoMandateTimesheet, so disabled users are left out even when
             // they are flagged.
-            Context.t100SecurityUsers.Where(u => u.Enable == true && u.NoMandateTimesheet == true).ToList().ToList().ForEach(a => users.Add(SecurityUser.Make(Context, a)));
+            Context.t100SecurityUsers.Where(u => u.Enable == true && u.NoMandateTimesheet == true).ToList().ForEach(a => users.Add(SecurityUser.Make(Context, a)));
             return users;
         }
 
@@ -403,8 +403,7 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // The query is run before wrapping, so Make runs for every user sharing the code, and
             // only the first is returned. If no user has the code, or the code is null, the result
             // is null.
-            var users = Context.t100SecurityUsers.Where(u => u.PersonelCode == code).ToList().Select(a => SecurityUser.Make(Context, a)).FirstOrDefault();
-            return users;
+            return Context.t100SecurityUsers.Where(u => u.PersonelCode == code).ToList().Select(a => SecurityUser.Make(Context, a)).FirstOrDefault();
         }
     }
 }
