@@ -46,12 +46,12 @@ namespace Rose.Common.Utils
         /// <returns></returns>
         public bool FileDeleteRecursive(string rootPath, string filename)
         {
-            var finncater = string.Format("{0}/{1}", rootPath, filename);
-            if (System.IO.File.Exists(finncater))
+            var filePath = string.Format("{0}/{1}", rootPath, filename);
+            if (System.IO.File.Exists(filePath))
             {
                 try
                 {
-                    System.IO.File.Delete(finncater);
+                    System.IO.File.Delete(filePath);
                     return true;
                 }
                 catch (Exception)

@@ -40,12 +40,12 @@ namespace Rose.Common.Utils
 
         public bool FileDeleteRecursive(string rootPath, string filename)
         {
-            var finncater = string.Format("{0}/{1}", rootPath, filename);
-            if (System.IO.File.Exists(finncater))
+            var filePath = string.Format("{0}/{1}", rootPath, filename);
+            if (System.IO.File.Exists(filePath))
             {
                 try
                 {
-                    System.IO.File.Delete(finncater);
+                    System.IO.File.Delete(filePath);
                     return true;
                 }
                 catch (Exception)

@@ -188,9 +188,9 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         /// <returns></returns>
         public List<SecurityPosition> GetProjectizedPositons()
         {
-            List<SecurityPosition> securityFunctions = new List<SecurityPosition>();
-            Context.t100SecurityPosition.Where(u => u.IsProjectized==true).ToList().ForEach(a => securityFunctions.Add(SecurityPosition.Make(Context, a)));
-            return securityFunctions;
+            List<SecurityPosition> securityPositions = new List<SecurityPosition>();
+            Context.t100SecurityPosition.Where(u => u.IsProjectized==true).ToList().ForEach(a => securityPositions.Add(SecurityPosition.Make(Context, a)));
+            return securityPositions;
         }
 
         /// <summary>
@@ -199,10 +199,10 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         /// <returns></returns>
         public List<SecurityPosition> GetAllPositons()
         {
-            List<SecurityPosition> securityFunctions = new List<SecurityPosition>();
+            List<SecurityPosition> securityPositions = new List<SecurityPosition>();
             // Sorted in memory by PositionID, the key that GetProjectRoleById matches on.
-            Context.t100SecurityPosition.ToList().OrderBy(x => x.PositionID).ToList().ForEach(a => securityFunctions.Add(SecurityPosition.Make(Context, a)));
-            return securityFunctions;
+            Context.t100SecurityPosition.ToList().OrderBy(x => x.PositionID).ToList().ForEach(a => securityPositions.Add(SecurityPosition.Make(Context, a)));
+            return securityPositions;
         }
 
 
@@ -249,12 +249,12 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         /// <returns></returns>
         public List<User.User> GetHumanResourceUser()
         {
-            List<User.User> disciplineUser = new List<User.User>();
+            List<User.User> humanResourceUsers = new List<User.User>();
             // Position 22 is the filter that defines HR staff, across all organisation roles.
             // There is no check on Enable here, so disabled users are included, and duplicates are
             // possible as above.
-            Context.t100SecurityUserTypes.Where(u => u.PositionID == (int)Position.HumanResources).ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
-            return disciplineUser;
+            Context.t100SecurityUserTypes.Where(u => u.PositionID == (int)Position.HumanResources).ToList().ForEach(a => humanResourceUsers.Add(User.User.Make(Context, a.t100SecurityUsers)));
+            return humanResourceUsers;
         }
 
         /// <summary>
@@ -276,9 +276,9 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         /// <returns></returns>
         public List<Customer> GetCustomers()
         {
-            List<Customer> managedProjects = new List<Customer>();
-            Context.t0002Customers.ToList().OrderByDescending(x => x.ID).ToList().ForEach(a => managedProjects.Add(Customer.Make(Context, a)));
-            return managedProjects;
+            List<Customer> managedCustomers = new List<Customer>();
+            Context.t0002Customers.ToList().OrderByDescending(x => x.ID).ToList().ForEach(a => managedCustomers.Add(Customer.Make(Context, a)));
+            return managedCustomers;
         }
 
         /// <summary>
@@ -287,10 +287,10 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
         /// <returns></returns>
         public List<LookupEntity> GetCustomerTypes()
         {
-            List<LookupEntity> managedProjects = new List<LookupEntity>();
+            List<LookupEntity> customerTypes = new List<LookupEntity>();
             // Fills only GUID and Title, so ID is left at its default.
-            Context.t0001CustomerType.ToList().OrderByDescending(x => x.ID).ToList().ForEach(a => managedProjects.Add(new LookupEntity { GUID = a.CustomerTypeID, Title = a.CustomerType }));
-            return managedProjects;
+            Context.t0001CustomerType.ToList().OrderByDescending(x => x.ID).ToList().ForEach(a => customerTypes.Add(new LookupEntity { GUID = a.CustomerTypeID, Title = a.CustomerType }));
+            return customerTypes;
         }
         /// <summary>
         /// Returns Organization Role By Id
@@ -335,12 +335,12 @@ namespace Rose.Common.BusinessLayer.SecurityManagement
             // holds several roles under it. The list is materialised first so the next query can
             // use it as a Contains filter.
             List<int?> userParentRoles = Context.t100SecurityUserTypes.Where(u => u.UserID == userId).Select(u => u.t100SecutityUserType.Parent).Distinct().ToList();
-            List<User.User> disciplineUser = new List<User.User>();
+            List<User.User> parentRoleUsers = new List<User.User>();
             // Returns every holder of any parent role, once per role row. A person who holds two
             // parent roles therefore appears twice. A user with no roles gives an empty list and
             // so an empty result.
-            Context.t100SecurityUserTypes.Where(u => userParentRoles.Contains(u.UserTypeID)).ToList().ForEach(a => disciplineUser.Add(User.User.Make(Context, a.t100SecurityUsers)));
-            return disciplineUser;
+            Context.t100SecurityUserTypes.Where(u => userParentRoles.Contains(u.UserTypeID)).ToList().ForEach(a => parentRoleUsers.Add(User.User.Make(Context, a.t100SecurityUsers)));
+            return parentRoleUsers;
         }
 
 
