@@ -52,9 +52,6 @@ namespace Rose.Common.Utils
                     int ind = text.LastIndexOf(seperator.Value);
                     text = text.Substring(ind);
                 }
-                else
-                {
-                }
                 return text.Length > count ? text.Substring(0, count) : text;
             }
 

@@ -23,10 +23,7 @@ namespace Rose.Common.BusinessLayer.Coding
         /// </summary>
         public MemberTitle(string name, Type ResourceType = null)
         {
-            if (ResourceType != null)
-            {
-            }
-            else
+            if (ResourceType == null)
                 this.Name = name;
         }
     }
