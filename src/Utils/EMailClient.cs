@@ -21,7 +21,7 @@ namespace Rose.Common.Utils
                 // hosts fall back to the server given to the constructor, which is null when none
                 // was given.
                 if (MailServers.ContainsKey(SenderEmailAddress.Host)) return MailServers[SenderEmailAddress.Host];
-                else return UnknownMailServerAddress;
+                else return UnknownHostMailServer;
             }
         }
 
@@ -82,7 +82,7 @@ namespace Rose.Common.Utils
             };
 
         // تولید کننده ناشناخته
-        private SmtpClient UnknownMailServerAddress { get; set; }
+        private SmtpClient UnknownHostMailServer { get; set; }
 
         public EMailClient(string senderEmailAddress, string pwd, string UnknownMailServer=null)
         {
@@ -90,7 +90,7 @@ namespace Rose.Common.Utils
             // An invalid sender address makes MailAddress throw here, out of the constructor.
             this.SenderEmailAddress = new MailAddress(senderEmailAddress);
 
-            UnknownMailServerAddress = MakeUnknownSmtp(UnknownMailServer);
+            UnknownHostMailServer = MakeUnknownSmtp(UnknownMailServer);
         }
 
         public void SendMail(MailMessage message)
