@@ -430,14 +430,7 @@ namespace Rose.Common.Utils
         /// </summary>
         public static string GetCurrentTimeString()
         {
-            var now = DateTime.Now;
-            var hour = now.Hour.ToString();
-            var minute = now.Minute.ToString();
-            var second = now.Second.ToString();
-            if (now.Minute.ToString().Length == 1) minute = "0" + now.Minute.ToString();
-            if (now.Second.ToString().Length == 1) second = "0" + now.Second.ToString();
-            if (now.Hour.ToString().Length == 1) hour = "0" + now.Hour.ToString();
-            return hour + ":" + minute + ":" + second;
+            return ToTimeString(DateTime.Now);
         }
         /// <summary>
         /// Same HH:mm:ss layout, for the given value.
